@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Health of an enemy.
+/// </summary>
+public class EnemyHealth : MonoBehaviour {
+	public int health;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A powerup that projectiles can engage.
+/// </summary>
+public class Powerup : MonoBehaviour {
+}

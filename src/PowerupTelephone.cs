@@ -1,0 +1,5 @@
+/// <summary>
+/// The telephone powerup.
+/// </summary>
+public class PowerupTelephone : Powerup {
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Tower kinds; each has one win-sound slot.
+/// </summary>
+public enum TowerTypes {
+	LGSenior, Jukebox
+}
