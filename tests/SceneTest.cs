@@ -10,4 +10,9 @@ public abstract class SceneTest {
 	protected SceneTest() {
 		Engine.Clear();
 	}
+
+	protected static GameLogic Boot(string scene) {
+		Host.Boot(scene, new LevelDescriptor { sceneName = scene, levelNumber = "3" });
+		return Singleton<GameLogic>.Instance;
+	}
 }
