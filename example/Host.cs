@@ -6,17 +6,18 @@ using UnityEngine.Audio;
 /// InitGame first and the GameLogic prefab, an asset kept across loads.
 /// </summary>
 public static class Host {
-	public static GameObject Make(string name, Transform parent = null) {
+	// An object built inactive wakes when activated, with its fields set, as a scene's do.
+	public static GameObject Make(string name, Transform parent = null, bool active = true) {
 		GameObject go = new GameObject(name);
 		go.transform.SetParent(parent);
+		go.SetActive(active);
 		return go;
 	}
 
 	public static GameObject Boot(string scene, params LevelDescriptor[] levels) {
 		Application.LoadLevel(scene);
 
-		GameObject prefab = Make("GameLogic");
-		prefab.SetActive(false);
+		GameObject prefab = Make("GameLogic", null, false);
 		Object.DontDestroyOnLoad(prefab);
 		prefab.AddComponent<LevelAudioManager>();
 		GameLogic gl = prefab.AddComponent<GameLogic>();
@@ -29,8 +30,7 @@ public static class Host {
 	}
 
 	public static void AddInitGame(GameObject gameLogicPrefab) {
-		GameObject init = Make("InitGame");
-		init.SetActive(false);
+		GameObject init = Make("InitGame", null, false);
 		init.AddComponent<InitGame>().gameLogic = gameLogicPrefab;
 		init.SetActive(true);
 	}

@@ -8,18 +8,11 @@ using CodeStage.AntiCheat.ObscuredTypes;
 /// entered from its button.
 /// </summary>
 public static class Program {
-	static LevelDescriptor Level(string scene, string number) {
-		return new LevelDescriptor { sceneName = scene, levelNumber = number,
-			levelMusicClipInit = new AudioClip { name = scene + " init music" },
-			levelMusicClipStart = new AudioClip { name = scene + " start music" },
-			levelAmbientClipStart = new AudioClip { name = scene + " ambient" } };
-	}
-
 	public static void Main() {
-		GameObject gameLogicPrefab = Host.Boot("MAP", Level("MAP", "0"), Level("A1", "1"));
+		LevelDescriptor a1 = new LevelDescriptor { sceneName = "A1", levelNumber = "1", levelMusicClipStart = new AudioClip { name = "A1 start music" } };
+		GameObject gameLogicPrefab = Host.Boot("MAP", new LevelDescriptor { sceneName = "MAP" }, a1);
 
-		GameObject prize = Host.Make("LevelPrize");
-		prize.SetActive(false);
+		GameObject prize = Host.Make("LevelPrize", null, false);
 		prize.AddComponent<LevelPrize>().unlockTokens = new ObscuredString[] { "A1_Completed" };
 		prize.SetActive(true);
 

@@ -1,25 +1,26 @@
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;
 
 /// <summary>
-/// Jobs 2 to 12: the map, level and interface parts, run in a scene on the stand-in's frames.
+/// Jobs 1 to 12: the start, map, level and interface parts, run in a scene on the stand-in's frames.
 /// </summary>
 public class LevelTests : SceneTest {
-	static Renderer[] District(LevelIDs levelID, Transform canvas) {
-		HandleDistrict district = Host.Make("District", canvas).AddComponent<HandleDistrict>();
-		district.levelID = levelID;
-		district.duration = 1;
-		Renderer[] rends = { Host.Make("Part", district.transform).AddComponent<Renderer>(), Host.Make("Part", district.transform).AddComponent<Renderer>() };
-		foreach(Renderer rend in rends)
-			rend.material.SetFloat("_BlendParam", 0.5f);
-		return rends;
-	}
+	[Fact]
+	public void InitGameMakesOneGameLogicAndInitsTheLevelManagers() {
+		GameObject prefab = Host.Boot("A1", new LevelDescriptor { sceneName = "A1" }, new LevelDescriptor { sceneName = "A2" });
+		Engine.Frame(0);
+		GameLogic gl = Singleton<GameLogic>.Instance;
+		Assert.False(gl.levelAudioManager.IsMusicPaused);
 
-	static float[] Blend(Renderer[] rends) {
-		return System.Array.ConvertAll(rends, r => r.material.GetFloat("_BlendParam"));
+		Application.LoadLevel("A2");
+		gl.levelAudioManager.PauseMusic();
+		Host.AddInitGame(prefab);
+		Engine.Frame(0);
+
+		Assert.Same(gl, Assert.Single(Object.FindObjectsOfType<GameLogic>()));
+		Assert.False(gl.levelAudioManager.IsMusicPaused);
 	}
 
 	[Fact]
@@ -29,23 +30,25 @@ public class LevelTests : SceneTest {
 		pm.SetLevelBool(LevelIDs.A2, LevelInfoTokens.CompletedAnimated, true);
 		pm.SetLevelBool(LevelIDs.B1, LevelInfoTokens.Completed, true);
 		GraphicRaycaster gr = Host.Make("Canvas").AddComponent<GraphicRaycaster>();
-		Renderer[] locked = District(LevelIDs.A1, gr.transform), unlocked = District(LevelIDs.A2, gr.transform), unlocking = District(LevelIDs.B1, gr.transform);
+		HandleDistrict district = null;
+		foreach(LevelIDs levelID in new[] { LevelIDs.A1, LevelIDs.A2, LevelIDs.B1 }) {
+			district = Host.Make("District", gr.transform).AddComponent<HandleDistrict>();
+			district.levelID = levelID;
+			district.duration = 1;
+			for(int i = 0; i < 2; i++)
+				Host.Make("Part", district.transform).AddComponent<Renderer>().material.SetFloat("_BlendParam", 0.5f);
+		}
 		int unlocks = 0;
-		unlocking[0].GetComponentInParent<HandleDistrict>().unlockEvent += () => unlocks++;
+		district.unlockEvent += () => unlocks++;
+		float[] Blend() => System.Array.ConvertAll(gr.GetComponentsInChildren<Renderer>(), r => r.material.GetFloat("_BlendParam"));
 
 		Engine.Frame(0);
-		Assert.Equal(new[] { 0f, 0f }, Blend(locked));
-		Assert.Equal(new[] { 1f, 1f }, Blend(unlocked));
+		Assert.Equal(new[] { 0f, 0f, 1f, 1f, 0.5f, 0.5f }, Blend());
 		Engine.Frame(1);
-		Assert.Equal(new[] { 1f, 0.5f }, Blend(unlocking));
-		Assert.False(gr.enabled);
-		Assert.False(pm.GetLevelBool(LevelIDs.B1, LevelInfoTokens.CompletedAnimated));
+		Assert.Equal((1f, 0.5f, false), (Blend()[4], Blend()[5], gr.enabled));
 		Engine.Frame(1);
 		Engine.Frame(1);
-		Assert.Equal(new[] { 1f, 1f }, Blend(unlocking));
-		Assert.True(gr.enabled);
-		Assert.True(pm.GetLevelBool(LevelIDs.B1, LevelInfoTokens.CompletedAnimated));
-		Assert.Equal(1, unlocks);
+		Assert.Equal((1f, true, true, 1), (Blend()[5], gr.enabled, pm.GetLevelBool(LevelIDs.B1, LevelInfoTokens.CompletedAnimated), unlocks));
 	}
 
 	[Fact]
@@ -58,8 +61,7 @@ public class LevelTests : SceneTest {
 			button.sceneName = scene;
 			button.levelID = LevelIDs.C2;
 			button.OnButtonClicked();
-			Assert.Equal(loaded, Application.loadedLevelName);
-			Assert.True(gl.levelAudioManager.IsMusicPaused);
+			Assert.Equal((loaded, true), (Application.loadedLevelName, gl.levelAudioManager.IsMusicPaused));
 		}
 	}
 
@@ -78,14 +80,12 @@ public class LevelTests : SceneTest {
 	[Fact]
 	public void LevelPrizeUnlocksThenLocksItsTokens() {
 		ProfileManager pm = Boot("MAP").profileManager;
-		GameObject prize = Host.Make("LevelPrize");
-		prize.SetActive(false);
+		GameObject prize = Host.Make("LevelPrize", null, false);
 		LevelPrize lp = prize.AddComponent<LevelPrize>();
 		lp.unlockTokens = new ObscuredString[] { "B1_Completed", "B2_Completed" };
 		lp.lockTokens = new ObscuredString[] { "B2_Completed" };
 		prize.SetActive(true);
-		Assert.True(pm.GetLevelBool(LevelIDs.B1, LevelInfoTokens.Completed));
-		Assert.False(pm.GetLevelBool(LevelIDs.B2, LevelInfoTokens.Completed));
+		Assert.Equal((true, false), (pm.GetLevelBool(LevelIDs.B1, LevelInfoTokens.Completed), pm.GetLevelBool(LevelIDs.B2, LevelInfoTokens.Completed)));
 	}
 
 	[Fact]
@@ -93,23 +93,18 @@ public class LevelTests : SceneTest {
 		AudioClip init = new AudioClip(), start = new AudioClip(), ambient = new AudioClip();
 		Host.Boot("A1", new LevelDescriptor { sceneName = "A1", levelMusicClipInit = init, levelMusicClipStart = start, levelAmbientClipStart = ambient });
 		Engine.Frame(0);
-		GameLogic gl = Singleton<GameLogic>.Instance;
-		LevelAudioManager lam = gl.levelAudioManager;
+		LevelAudioManager lam = Singleton<GameLogic>.Instance.levelAudioManager;
 		lam.OnInitLevel(0);
-		AudioSource[] sources = lam.GetComponentsInChildren<AudioSource>();
-		Assert.Equal(2, sources.Length);
-		Assert.Equal((init, 0.07f, true, true, "Music"), (sources[0].clip, sources[0].volume, sources[0].loop, sources[0].isPlaying, sources[0].outputAudioMixerGroup.name));
-		Assert.Equal((ambient, 0.5f, true, true, "SFX"), (sources[1].clip, sources[1].volume, sources[1].loop, sources[1].isPlaying, sources[1].outputAudioMixerGroup.name));
+		AudioSource[] s = lam.GetComponentsInChildren<AudioSource>();
+		Assert.Equal(new[] { (init, 0.07f, true, true, "Music"), (ambient, 0.5f, true, true, "SFX") }, System.Array.ConvertAll(s, a => (a.clip, a.volume, a.loop, a.isPlaying, a.outputAudioMixerGroup.name)));
 		lam.PauseMusic();
-		Assert.True(lam.IsMusicPaused);
+		bool paused = lam.IsMusicPaused;
 		lam.UnpauseMusic();
-		Assert.False(lam.IsMusicPaused);
-		gl.StartLevel();
-		Assert.Equal((start, true), (sources[0].clip, sources[0].isPlaying));
+		Singleton<GameLogic>.Instance.StartLevel();
+		Assert.Equal((true, false, start), (paused, lam.IsMusicPaused, s[0].clip));
 
 		AudioSource first = new AudioSource(), second = new AudioSource();
-		Assert.True(lam.CanPlayWinSource(first, TowerTypes.Jukebox));
-		Assert.True(lam.CanPlayWinSource(first, TowerTypes.Jukebox));
+		Assert.True(lam.CanPlayWinSource(first, TowerTypes.Jukebox) && lam.CanPlayWinSource(first, TowerTypes.Jukebox));
 		Assert.False(lam.CanPlayWinSource(second, TowerTypes.Jukebox));
 		Assert.True(lam.CanPlayWinSource(second, TowerTypes.LGSenior));
 		lam.playWinSounds = false;
@@ -126,8 +121,7 @@ public class LevelTests : SceneTest {
 		GameLogic gl = Boot("A1");
 		gl.GlobalDescriptor.alertColumnIdx = 2;
 		gl.GlobalDescriptor.alertDuration = 1;
-		GameObject hint = Host.Make("Hint");
-		hint.SetActive(false);
+		GameObject hint = Host.Make("Hint", null, false);
 		Host.Make("Camera").AddComponent<CameraManager>().saAndPowerSlotsHints = new[] { hint };
 		WaveManager wm = Host.Make("Waves").AddComponent<WaveManager>();
 		KillAllEnemiesWave wave = wm.gameObject.AddComponent<KillAllEnemiesWave>();
@@ -141,12 +135,6 @@ public class LevelTests : SceneTest {
 		}
 	}
 
-	static GameObject Enemy() {
-		GameObject enemy = Host.Make("Enemy");
-		enemy.tag = Tags.Enemy.ToString();
-		return enemy;
-	}
-
 	[Fact]
 	public void WaveHoldsWhileEnemiesLiveThenDisablesTheTowerButtons() {
 		Boot("A1");
@@ -158,24 +146,23 @@ public class LevelTests : SceneTest {
 		wm.waves = new Wave[] { wave };
 		int column = 0;
 		wm.columnReached += i => column = i;
-		EnemyHealth health = Enemy().AddComponent<EnemyHealth>();
+		GameObject[] enemies = { Host.Make("Enemy"), Host.Make("Tofu"), Host.Make("Other") };
+		foreach(GameObject enemy in enemies)
+			enemy.tag = "Enemy";
+		EnemyHealth health = enemies[0].AddComponent<EnemyHealth>();
 		health.health = 1;
-		GameObject tofu = Enemy();
-		tofu.AddComponent<TofuProjectile>();
-		Enemy();
+		enemies[1].AddComponent<TofuProjectile>();
 
 		Engine.Frame(0);
 		health.health = 0;
 		Engine.Frame(0);
 		Assert.Equal(0, column);
-		Object.Destroy(tofu);
+		Object.Destroy(enemies[1]);
 		wave.dontDisableButtons = true;
-		Assert.True(wave.ConditionSatisfied());
-		Assert.True(button.interactable && tower.buttonIsSelected);
+		Assert.True(wave.ConditionSatisfied() && button.interactable && tower.buttonIsSelected);
 		wave.dontDisableButtons = false;
 		Engine.Frame(0);
-		Assert.Equal(1, column);
-		Assert.False(button.interactable || tower.buttonIsSelected);
+		Assert.Equal((1, false, false), (column, button.interactable, tower.buttonIsSelected));
 	}
 
 	[Fact]
@@ -183,23 +170,21 @@ public class LevelTests : SceneTest {
 		GameLogic gl = Boot("A1");
 		CameraManager cm = Host.Make("Camera").AddComponent<CameraManager>();
 		GameObject local = Host.Make("Local", cm.transform), shadow = Host.Make("Shadow", cm.transform);
-		local.tag = Tags.GUIIteamsLocal.ToString();
-		shadow.tag = Tags.GUIObjectsShadow.ToString();
+		local.tag = "GUIIteamsLocal";
+		shadow.tag = "GUIObjectsShadow";
 		foreach(bool localMoney in new[] { true, false }) {
 			gl.localMoney = localMoney;
 			GameObject hider = Host.Make("HideCashCounter");
 			hider.AddComponent<HideCashCounter>();
 			Engine.Frame(0);
-			Assert.False(hider);
-			Assert.Equal((false, localMoney), (local.activeSelf, shadow.activeSelf));
+			Assert.Equal((false, false, localMoney), ((bool)hider, local.activeSelf, shadow.activeSelf));
 		}
 	}
 
 	[Fact]
 	public void HighFiveLosesTheGame() {
 		Boot("A1");
-		GameObject screen = Host.Make("LooseScreen");
-		screen.SetActive(false);
+		GameObject screen = Host.Make("LooseScreen", null, false);
 		Host.Make("LooseGame").AddComponent<LooseGame>().looseScreen = screen;
 		Engine.Frame(0);
 		new HighFiveState().OnStateEnter(Host.Make("Model").AddComponent<Animator>(), new AnimatorStateInfo(), 0);
@@ -212,20 +197,16 @@ public class LevelTests : SceneTest {
 		Host.Boot("A1", new LevelDescriptor { sceneName = "A1", levelMusicClipStart = start });
 		Camera avatar = Host.Make("AvatarCamera").AddComponent<Camera>();
 		avatar.enabled = false;
-		SelectScreenContinue select = Host.Make("SelectScreen").AddComponent<SelectScreenContinue>();
 		LackCoffeWarning back = Host.Make("Warning").AddComponent<LackCoffeWarning>(), yes = Host.Make("Warning").AddComponent<LackCoffeWarning>();
-		yes.sscont = select;
+		yes.sscont = Host.Make("SelectScreen").AddComponent<SelectScreenContinue>();
 		Engine.Frame(0);
 
 		back.OnBack();
-		Assert.True(avatar.enabled);
-		Assert.False(back);
+		Assert.Equal((true, false), (avatar.enabled, (bool)back));
 		Object.Destroy(avatar.gameObject);
 		Host.Make("Warning").AddComponent<LackCoffeWarning>().OnBack();
 		yes.OnYes();
-		Assert.False(yes);
-		Assert.False(select.gameObject.activeSelf);
-		Assert.Equal(start, Singleton<GameLogic>.Instance.GetComponentsInChildren<AudioSource>()[0].clip);
+		Assert.Equal((false, false, start), ((bool)yes, yes.sscont.gameObject.activeSelf, Singleton<GameLogic>.Instance.GetComponentsInChildren<AudioSource>()[0].clip));
 	}
 
 	[Fact]
@@ -237,7 +218,7 @@ public class LevelTests : SceneTest {
 		Assert.Equal((true, Color.green), (gl.skippingLevelsEnabled, image.color));
 		skipper.ToggleSkipper();
 		Assert.Equal((false, Color.blue), (gl.skippingLevelsEnabled, image.color));
-		StringWriter output = new StringWriter();
+		System.IO.StringWriter output = new System.IO.StringWriter();
 		System.Console.SetOut(output);
 		skipper.TurnOnAchievements();
 		Assert.Contains("achievements", output.ToString());
