@@ -12,8 +12,6 @@ public class HandleEngageInfo : MonoBehaviour {
 	}
 
 	private void OnPowerupEngaged(object caller, Powerup powerup) {
-		Projectile proj = caller as Projectile;
-
 		PowerupTelephone pt = powerup as PowerupTelephone;
 
 		if(pt != null) {

@@ -30,11 +30,11 @@ public class HipsterBasicEvents : Basic_Events
 	public void SitStartCompleted() {
 		EnemyMove em = GetComponentInParent<EnemyMove>();
 		if(em.tableBarrier.lockedObject) {				
-			StateMachine lockedhipster = em.tableBarrier.lockedObject.GetComponent<StateMachine>();
+			StateMachine lockedHipster = em.tableBarrier.lockedObject.GetComponent<StateMachine>();
 
 			sm.SetTrigger(trgSitHighFive);
-			lockedhipster.SetBool(boolIsOtherSitting, true);
-			lockedhipster.SetTrigger(trgWalkHighFive);
+			lockedHipster.SetBool(boolIsOtherSitting, true);
+			lockedHipster.SetTrigger(trgWalkHighFive);
 
 			em.tableBarrier.releaseBarrier = true;
 

@@ -12,6 +12,6 @@ public class HipsterWhatEvents : HipsterBasicEvents {
 
 	public void DestroyObject() {
 		// Destroys the parent object, not only this child.
-		GameObject.Destroy((transform.parent).gameObject);
+		GameObject.Destroy(transform.parent.gameObject);
 	}
 }

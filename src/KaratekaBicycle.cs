@@ -11,7 +11,7 @@ public class KaratekaBicycle : EnemyDamage {
 	/// Zero or less means no time limit.
 	/// </summary>
 	public	float maxBicycleTime = -1;
-	private	float bicycleTimeEllapsed;
+	private	float bicycleTimeElapsed;
 	private	Health _currentHealthTarget;
 
 	private Health currentHealthTarget {
@@ -32,7 +32,7 @@ public class KaratekaBicycle : EnemyDamage {
 			return;
 
 		if(IsAttacking == false) {
-			RaycastHit2D hit = Physics2D.Raycast(transform.position, attackDirection, attackRange, (int)targetLayer);
+			RaycastHit2D hit = Physics2D.Raycast(transform.position, attackDirection, attackRange, targetLayer);
 
 			if(hit.collider != null) {
 				currentHealthTarget = hit.transform.GetComponent<Health>();
@@ -44,7 +44,7 @@ public class KaratekaBicycle : EnemyDamage {
 					state_machine.ResetTrigger(hit_trg);
 				} else {
 					state_machine.SetTrigger(bicycle_start_trg);
-					bicycleTimeEllapsed = 0;
+					bicycleTimeElapsed = 0;
 
 					IsAttacking = true;
 					movescr.canMove = false;
@@ -52,7 +52,7 @@ public class KaratekaBicycle : EnemyDamage {
 			}
 		} else {
 			// Time is counted only while attacking, from the frame the bicycle starts.
-			bicycleTimeEllapsed += Time.deltaTime;
+			bicycleTimeElapsed += Time.deltaTime;
 		}
 	}
 
@@ -61,7 +61,7 @@ public class KaratekaBicycle : EnemyDamage {
 	/// for example 2.0 seconds passed with a limit of 2.
 	/// </summary>
 	public void CheckTimeOrTower() {
-		RaycastHit2D hit = Physics2D.Raycast(transform.position, attackDirection, attackRange, (int)targetLayer);
+		RaycastHit2D hit = Physics2D.Raycast(transform.position, attackDirection, attackRange, targetLayer);
 
 		if(hit.collider != null) {
 			currentHealthTarget = hit.transform.GetComponent<Health>();
@@ -69,10 +69,10 @@ public class KaratekaBicycle : EnemyDamage {
 			currentHealthTarget = null;
 		}
 
-		bool isClearedTower = hit.collider != null;
-		bool isTimeOver = maxBicycleTime > 0 && bicycleTimeEllapsed >= maxBicycleTime;
+		bool isTowerInRange = hit.collider != null;
+		bool isTimeOver = maxBicycleTime > 0 && bicycleTimeElapsed >= maxBicycleTime;
 
-		bool finishBicycle =  !isClearedTower || isTimeOver;
+		bool finishBicycle =  !isTowerInRange || isTimeOver;
 
 		if(finishBicycle) {
 			state_machine.SetTrigger(bicycle_stop_trg);

@@ -12,8 +12,8 @@ public class KillAllEnemiesWave : Wave {
 	public override bool ConditionSatisfied () {
 		GameObject[] enemies = GameObject.FindGameObjectsWithTag(Tags.Enemy.ToString());
 
-		foreach(GameObject type in enemies) {
-			EnemyHealth enemyHealth = type.GetComponent<EnemyHealth>();			
+		foreach(GameObject enemy in enemies) {
+			EnemyHealth enemyHealth = enemy.GetComponent<EnemyHealth>();			
 
 			// Objects tagged Enemy with neither health nor a tofu projectile do not hold the wave
 			// open.
@@ -22,7 +22,7 @@ public class KillAllEnemiesWave : Wave {
 					return false;
 				}
 			} else if(enemyHealth == null) {
-				TofuProjectile projectile = type.GetComponent<TofuProjectile>();
+				TofuProjectile projectile = enemy.GetComponent<TofuProjectile>();
 
 				if(projectile != null) {
 					return false;

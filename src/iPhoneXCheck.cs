@@ -23,7 +23,7 @@ public class iPhoneXCheck : MonoBehaviour {
 
 	public bool waitForLevelStart;
 
-	private bool levelWastStarted;
+	private bool levelWasStarted;
 
 	public bool isCamera;
 	private Vector3 startCameraPos;
