@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 13 to 20: enemies and towers built as their prefabs are, events fired by name.
+/// Enemies and towers built as their prefabs are, events fired by name.
 /// </summary>
 public class EnemyTests : SceneTest {
 	static GameObject Hipster<TDamage, TEvents>() where TDamage : EnemyDamage, new() where TEvents : Component, new() {

@@ -4,7 +4,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 12: the start, map, level and interface parts, run in a scene on the stand-in's frames.
+/// The start, map, level and interface parts, run in a scene on the stand-in's frames.
 /// </summary>
 public class LevelTests : SceneTest {
 	[Fact]
